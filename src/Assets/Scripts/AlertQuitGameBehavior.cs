@@ -1,0 +1,46 @@
+using UnityEngine;
+
+public class AlertQuitGameBehavior : MonoBehaviour {
+    public UIPanel windowPanel;
+
+    public void Update() {
+        if(Input.GetKeyDown(KeyCode.Escape)) {
+            if(windowPanel.alpha == 0) {
+                DidPressQuitButton();
+            }
+        }
+    }
+
+    public void Show() {
+        windowPanel.alpha = 1.0f;
+    }
+
+    public void Hide() {
+        windowPanel.alpha = 0.0f;
+    }
+
+    public void DidPressQuitButton() {
+        if(windowPanel.alpha == 1.0f) {
+            return;
+        }
+        SoundManagerBehavior.Instance.PlayMouseClick();
+        SoundManagerBehavior.Instance.PlayXPAlert();
+        Show();
+    }
+
+    public void DidPressCancel() {
+        if(windowPanel.alpha == 0.0f) {
+            return;
+        }
+        SoundManagerBehavior.Instance.PlayMouseClick();
+        Hide();
+    }
+
+    public void DidPressConfirm() {
+        if(windowPanel.alpha == 0.0f) {
+            return;
+        }
+        SoundManagerBehavior.Instance.PlayMouseClick();
+        LoadingScreenBehavior.Instance.LoadMenuScene(false);
+    }
+}

@@ -1,0 +1,5 @@
+public struct SecretIconInfo
+{
+    public BuddyIconType SecretIcon { get; set; }
+    public SecretUnlockType UnlockType { get; set; }
+}

@@ -1,0 +1,25 @@
+public enum ColorPickerType
+{
+    TextColor,
+    BackColor,
+}
+
+public enum TaskBarState
+{
+    SignIn,
+    Settings,
+    BuddyList,
+    BuddyListChat,
+}
+
+public enum ChatMessageType
+{
+    PlayerMessage,
+    OtherMessage,
+    PlayerSignOut,
+    OtherSignOut,
+    PlayerSignIn,
+    OtherSignIn,
+    PlayerAway,
+    OtherAway
+}
