@@ -149,7 +149,9 @@ public enum BuddyIconType
     SecretClippy,
     SecretNyanCat,
     SecretJohnCena,
-    SecretASevenfold
+    SecretASevenfold,
+    Nerdy,
+    NoneSelected = None
 }
 
 public enum SecretUnlockType

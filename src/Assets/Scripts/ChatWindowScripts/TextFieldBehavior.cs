@@ -63,6 +63,8 @@ public class TextFieldBehavior : MonoBehaviour
 	
 	public void DidTapBackground()
 	{
+		if (CanTapToType)
+			DisplayManagerBehavior.Instance.DidTapWindow = true;
 	}
 	
 	#endregion

@@ -241,7 +241,7 @@ public class DisplayManagerBehavior : MonoBehaviour
 
         int index = 0;
         bool isWriting = true;
-        while (isWriting)
+        while (isWriting && index < text.Length)
         {
             bool didHandleKey = false;
 
