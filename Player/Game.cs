@@ -43,6 +43,7 @@ public class Game
         scenes.Register();
         Application.LoadLevel(scenes.AttachedScript == null ? "Splash" : "Game");
         Host.Frame();
+        Host.Frame();
         PrintChanges();
     }
 

@@ -45,6 +45,13 @@ public class Scenes
         return rect;
     }
 
+    static UIPanel Window(GameObject go)
+    {
+        UIPanel panel = go.AddComponent<UIPanel>();
+        panel.alpha = 0f;
+        return panel;
+    }
+
     static UIButton Clickable(GameObject go, MonoBehaviour target, string method, Object parameter = null)
     {
         go.AddComponent<Collider>();
@@ -140,16 +147,14 @@ public class Scenes
         Button(menu.gameObject, "ShutDown", menu, "DidPressShutDown", "Bilgisayarı Kapat");
 
         AlertResetGameBehavior reset = Add<AlertResetGameBehavior>(root, "ResetAlert");
-        reset.windowPanel = reset.gameObject.AddComponent<UIPanel>();
-        reset.windowPanel.alpha = 0f;
+        reset.windowPanel = Window(reset.gameObject);
         Label(reset.gameObject, "ResetAlertText", "Tüm ilerlemen silinecek. Emin misin?");
         Button(reset.gameObject, "ResetConfirm", reset, "DidPressConfirm", "Evet");
         Button(reset.gameObject, "ResetCancel", reset, "DidPressCancel", "Hayır");
         Button(menu.gameObject, "Reset", reset, "DidPressResetButton", "Oyunu Sıfırla");
 
         AlertReplayChapterBehavior replay = Add<AlertReplayChapterBehavior>(root, "ReplayAlert");
-        replay.windowPanel = replay.gameObject.AddComponent<UIPanel>();
-        replay.windowPanel.alpha = 0f;
+        replay.windowPanel = Window(replay.gameObject);
         Label(replay.gameObject, "ReplayAlertText", "Bu bölümü yeniden oynarsan sonraki bölümlerdeki ilerlemen silinecek. Emin misin?");
         Button(replay.gameObject, "ReplayConfirm", replay, "DidPressConfirm", "Evet");
         Button(replay.gameObject, "ReplayCancel", replay, "DidPressCancel", "Hayır");
@@ -180,8 +185,7 @@ public class Scenes
         effects.blockingWidget.gameObject.AddComponent<Collider>().enabled = false;
 
         AlertQuitGameBehavior quit = Add<AlertQuitGameBehavior>(root, "QuitAlert");
-        quit.windowPanel = quit.gameObject.AddComponent<UIPanel>();
-        quit.windowPanel.alpha = 0f;
+        quit.windowPanel = Window(quit.gameObject);
         Label(quit.gameObject, "QuitAlertText", "Menüye dönmek istediğine emin misin?");
         Button(quit.gameObject, "QuitConfirm", quit, "DidPressConfirm", "Evet");
         Button(quit.gameObject, "QuitCancel", quit, "DidPressCancel", "Hayır");
@@ -201,8 +205,7 @@ public class Scenes
     {
         GameObject window = Child(root, "ChatWindow");
         DisplayManagerBehavior display = window.AddComponent<DisplayManagerBehavior>();
-        display.windowPanel = window.AddComponent<UIPanel>();
-        display.windowPanel.alpha = 0f;
+        display.windowPanel = Window(window);
         Label(window, "chatTitle", ChatValues.OtherUsername + " - Anlık Mesaj");
         Button(window, "ChatMinimize", display, "DidPressMinimize");
 
@@ -264,8 +267,7 @@ public class Scenes
     {
         GameObject window = Child(root, "SignIn");
         SignInBehavior signIn = window.AddComponent<SignInBehavior>();
-        signIn.signInPanel = window.AddComponent<UIPanel>();
-        signIn.signInPanel.alpha = 0f;
+        signIn.signInPanel = Window(window);
         Label(window, "signInTitle", "Oturum Aç");
         signIn.nameLabel = Field(window, "NameField", signIn);
         signIn.screennameLabel = Field(window, "ScreenNameField", signIn);
@@ -279,8 +281,7 @@ public class Scenes
     {
         GameObject window = Child(root, "Settings");
         SettingsBehavior settings = window.AddComponent<SettingsBehavior>();
-        settings.windowPanel = window.AddComponent<UIPanel>();
-        settings.windowPanel.alpha = 0f;
+        settings.windowPanel = Window(window);
         settings.pageTabs = new List<UIButton>();
         for (int i = 0; i < 5; i++)
         {
@@ -315,8 +316,7 @@ public class Scenes
     {
         GameObject window = Child(root, "BuddyList");
         BuddyListBehavior buddyList = window.AddComponent<BuddyListBehavior>();
-        buddyList.windowPanel = window.AddComponent<UIPanel>();
-        buddyList.windowPanel.alpha = 0f;
+        buddyList.windowPanel = Window(window);
         Label(window, "buddyListTitle", "Arkadaş Listesi");
         buddyList.buddyTable = Add<UITable>(window, "BuddyTable");
         buddyList.buddyRowPrefab = Host.CreatePrefab("BuddyRow");
@@ -328,8 +328,7 @@ public class Scenes
     {
         GameObject window = Child(root, "BuddyInfo");
         BuddyInfoBehavior info = window.AddComponent<BuddyInfoBehavior>();
-        info.infoPanel = window.AddComponent<UIPanel>();
-        info.infoPanel.alpha = 0f;
+        info.infoPanel = Window(window);
         info.nameLabel = Label(window, "buddyName");
         info.infoLabel = Label(window, "buddyProfile");
         info.statusLabel = Label(window, "buddyStatus");
