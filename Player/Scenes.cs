@@ -155,7 +155,7 @@ public class Scenes
 
         AlertReplayChapterBehavior replay = Add<AlertReplayChapterBehavior>(root, "ReplayAlert");
         replay.windowPanel = Window(replay.gameObject);
-        Label(replay.gameObject, "ReplayAlertText", "Bu bölümü yeniden oynarsan sonraki bölümlerdeki ilerlemen silinecek. Emin misin?");
+        Label(replay.gameObject, "ReplayAlertText", "Bu bölümü yeniden oynamak istediğine emin misin? Sonraki bölümler yeniden kilitlenecek.");
         Button(replay.gameObject, "ReplayConfirm", replay, "DidPressConfirm", "Evet");
         Button(replay.gameObject, "ReplayCancel", replay, "DidPressCancel", "Hayır");
 
