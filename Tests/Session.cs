@@ -13,6 +13,7 @@ public sealed class Session : IDisposable
     readonly List<string> lines = new List<string>();
     readonly bool ownsPrefs;
     Game game;
+    List<string> last = new List<string>();
 
     public Session(bool beta = false, string steamFriends = null, string script = null, string prefsPath = null)
     {
@@ -33,7 +34,8 @@ public sealed class Session : IDisposable
         int start = lines.Count;
         foreach (string command in commands)
             game.Run(command);
-        return lines.Skip(start).ToList();
+        last = lines.Skip(start).ToList();
+        return last;
     }
 
     public List<string> Screen()
@@ -59,15 +61,25 @@ public sealed class Session : IDisposable
         return Run("write NameField " + name, "write ScreenNameField " + screenName, "key Return", "click OK", "wait 3");
     }
 
-    // Answers with the given key and types and sends every reply until the chat closes and the menu returns.
-    public List<string> PlayToEnd(string answerKey = "Alpha1")
+    // Answers with the key whenever answers are offered and types on until the reply is sent, otherwise presses
+    // the key and Enter and waits a second, so that short-lived things are seen; until a line is seen or the chat
+    // closes and the menu returns. Returns what the last command and the play printed.
+    public List<string> Play(string key = "Alpha1", Func<string, bool> until = null)
     {
-        int start = lines.Count;
-        for (int i = 0; i < 200 && !Run("key " + answerKey, "hold A 12", "key Return", "wait 5").Contains("- ChatWindow"); i++)
+        List<string> lines = new List<string>(last);
+        List<string> step = last;
+        bool typing = false;
+        for (int i = 0; i < 600 && !lines.Contains("- ChatWindow") && (i == 0 || until == null || !step.Any(until)); i++)
         {
+            bool answers = step.Contains("+ Answers");
+            step = answers ? Run("key " + key, "hold A 12", "key Return", "wait 1")
+                : typing ? Run("hold A 4", "key Return", "wait 1") : Run("key " + key, "key Return", "wait 1");
+            typing = (answers || typing || step.Contains("sound: keystroke")) && !step.Contains("sound: chat_send");
+            lines.AddRange(step);
         }
-        Run("wait 3");
-        return lines.Skip(start).ToList();
+        if (lines.Contains("- ChatWindow"))
+            lines.AddRange(Run("wait 1", "wait 1", "wait 1"));
+        return lines;
     }
 
     public List<string> Lines

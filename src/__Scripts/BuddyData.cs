@@ -150,7 +150,7 @@ public enum BuddyIconType
     SecretNyanCat,
     SecretJohnCena,
     SecretASevenfold,
-    Nerdy,
+    Nerdy = LogoWhite,
     NoneSelected = None
 }
 

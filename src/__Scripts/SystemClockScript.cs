@@ -23,6 +23,8 @@ public class SystemClockScript : MonoBehaviour
             yield return new WaitForSeconds(60);
 
             Minute = (Minute + 1) % 60;
+            if (Minute == 0)
+                Hour = Hour % 12 + 1;
             DisplayTime();
 
         } while (true);
