@@ -62,7 +62,6 @@ public class BuddyListBehavior : MonoBehaviour
 		row.rowObject = NGUITools.AddChild(buddyTable.gameObject, buddyRowPrefab);
 		row.rowObject.name = buddyName;
 		row.rowLabel = row.rowObject.GetComponentInChildren<UILabel>();
-		row.info.index = buddyRows.Count;
 		row.status = status;
 		buddyRows.Add(row);
 		buddyTable.Reposition();
