@@ -87,7 +87,7 @@ public class ChatTests
         }
     }
 
-    // Defect: the default icon (BuddyIconType.Nerdy) has no sprite and no reply in Chapter1ScriptBehavior.
+    // The default icon, before any is picked, is one of the chapter's: the chat shows it and Emily answers it.
     [Fact]
     public void WithoutAPickedIconTheChatStillHasAnIconAndEmilyAnswers()
     {
