@@ -78,6 +78,14 @@ public class Scenes
         return input;
     }
 
+    // An alert's text and its confirm and cancel buttons, named after it: ResetConfirm, ResetCancel.
+    static void AlertContent(MonoBehaviour alert, string name, string text)
+    {
+        Label(alert.gameObject, name + "AlertText", text);
+        Button(alert.gameObject, name + "Confirm", alert, "DidPressConfirm", "Evet");
+        Button(alert.gameObject, name + "Cancel", alert, "DidPressCancel", "Hayır");
+    }
+
     static AudioClip Clip(string name)
     {
         return new AudioClip { name = name };
@@ -148,16 +156,12 @@ public class Scenes
 
         AlertResetGameBehavior reset = Add<AlertResetGameBehavior>(root, "ResetAlert");
         reset.windowPanel = Window(reset.gameObject);
-        Label(reset.gameObject, "ResetAlertText", "Tüm ilerlemen silinecek. Emin misin?");
-        Button(reset.gameObject, "ResetConfirm", reset, "DidPressConfirm", "Evet");
-        Button(reset.gameObject, "ResetCancel", reset, "DidPressCancel", "Hayır");
+        AlertContent(reset, "Reset", "Tüm ilerlemen silinecek. Emin misin?");
         Button(menu.gameObject, "Reset", reset, "DidPressResetButton", "Oyunu Sıfırla");
 
         AlertReplayChapterBehavior replay = Add<AlertReplayChapterBehavior>(root, "ReplayAlert");
         replay.windowPanel = Window(replay.gameObject);
-        Label(replay.gameObject, "ReplayAlertText", "Bu bölümü yeniden oynamak istediğine emin misin? Sonraki bölümler yeniden kilitlenecek.");
-        Button(replay.gameObject, "ReplayConfirm", replay, "DidPressConfirm", "Evet");
-        Button(replay.gameObject, "ReplayCancel", replay, "DidPressCancel", "Hayır");
+        AlertContent(replay, "Replay", "Bu bölümü yeniden oynamak istediğine emin misin? Sonraki bölümler yeniden kilitlenecek.");
 
         UIPanel beta = Hidden<UIPanel>(root, "BetaPanel");
         beta.gameObject.AddComponent<BetaPanelBehavior>();
@@ -186,9 +190,7 @@ public class Scenes
 
         AlertQuitGameBehavior quit = Add<AlertQuitGameBehavior>(root, "QuitAlert");
         quit.windowPanel = Window(quit.gameObject);
-        Label(quit.gameObject, "QuitAlertText", "Menüye dönmek istediğine emin misin?");
-        Button(quit.gameObject, "QuitConfirm", quit, "DidPressConfirm", "Evet");
-        Button(quit.gameObject, "QuitCancel", quit, "DidPressCancel", "Hayır");
+        AlertContent(quit, "Quit", "Menüye dönmek istediğine emin misin?");
 
         // The scripts made for testing and for the trailer are attached in the editor to a game scene.
         if (AttachedScript != null)
