@@ -6,28 +6,9 @@ using Xunit;
 
 // The five chapters played to the end, the choices they leave for later chapters, the Steam achievements, and the
 // scripts made for testing and for the trailer, all driven as a person would through the Player's commands.
-public class ChapterTests : IDisposable
+public class ChapterTests
 {
-    readonly string prefsPath = Path.Combine(Path.GetTempPath(), "chapters-" + Guid.NewGuid() + ".json");
-    readonly string friendsPath = Path.Combine(Path.GetTempPath(), "friends-" + Guid.NewGuid() + ".txt");
-
-    public ChapterTests()
-    {
-        File.WriteAllText(friendsPath, "Gabe,Online,3600");
-    }
-
-    public void Dispose()
-    {
-        File.Delete(prefsPath);
-        File.Delete(friendsPath);
-    }
-
-    // Saved progress as a finished chapter leaves it, with the given choices.
-    string Prefs(string ints)
-    {
-        File.WriteAllText(prefsPath, "{\"Ints\":{" + ints + "},\"Strings\":{\"PlayerNameKey\":\"Ada\",\"PlayerScreennameKey\":\"ada99\"}}");
-        return prefsPath;
-    }
+    static readonly string[] Friends = { "Gabe,Online,3600" };
 
     static bool Says(List<string> lines, string text)
     {
@@ -37,7 +18,7 @@ public class ChapterTests : IDisposable
     [Fact]
     public void Chapters1And2PlayToTheEndAndTheSecondRemembersThePartyChoice()
     {
-        using (Session s = new Session(steamFriends: friendsPath))
+        using (Session s = new Session(steamFriends: Friends))
         {
             s.ToMenu();
             Assert.Contains("+ SignIn", s.StartChapter(1));
@@ -75,7 +56,7 @@ public class ChapterTests : IDisposable
     [Fact]
     public void Chapter3ReadsEarlierChoicesAndWithoutSteamSetsNoAchievement()
     {
-        using (Session s = new Session(prefsPath: Prefs("\"CurrentLevelKey\":2,\"Chapter1TypeOfSchoolKey\":2,\"Chapter1DidPromiseKey\":1,\"Chapter2ActivityKey\":1,\"Chapter2QuestionKey\":1")))
+        using (Session s = new Session(saved: "\"CurrentLevelKey\":2,\"Chapter1TypeOfSchoolKey\":2,\"Chapter1DidPromiseKey\":1,\"Chapter2ActivityKey\":1,\"Chapter2QuestionKey\":1"))
         {
             s.ToMenu();
             Assert.Contains("+ Settings", s.StartChapter(3));
@@ -88,7 +69,7 @@ public class ChapterTests : IDisposable
             Assert.True(Says(lines, "emerly35 uzakta "));
             Assert.Contains("Level4: 2005", lines);
             Assert.DoesNotContain(s.Lines, line => line.StartsWith("steam"));
-            string prefs = File.ReadAllText(prefsPath);
+            string prefs = File.ReadAllText(s.PrefsPath);
             Assert.Contains("\"CurrentLevelKey\":3", prefs);
             Assert.Contains("\"Chapter3EmilyVisitKey\":1", prefs);
         }
@@ -97,7 +78,7 @@ public class ChapterTests : IDisposable
     [Fact]
     public void RefusingToTalkInChapter4ShortensChapter5WhichEndsWithItsMessage()
     {
-        using (Session s = new Session(steamFriends: friendsPath, prefsPath: Prefs("\"CurrentLevelKey\":3,\"Chapter1WentToPartyKey\":1,\"Chapter3EmilyVisitKey\":1")))
+        using (Session s = new Session(steamFriends: Friends, saved: "\"CurrentLevelKey\":3,\"Chapter1WentToPartyKey\":1,\"Chapter3EmilyVisitKey\":1"))
         {
             s.ToMenu();
             Assert.Contains("+ Settings", s.StartChapter(4));
@@ -108,7 +89,7 @@ public class ChapterTests : IDisposable
             Assert.True(Says(lines, "emerly35 uzakta "));
             Assert.Contains("steam achievement: CHAPTER_4_COMPLETE", lines);
             Assert.Contains("Level5: 2006", lines);
-            Assert.Contains("\"Chapter4PlayerTalkEmilyKey\":0", File.ReadAllText(prefsPath));
+            Assert.Contains("\"Chapter4PlayerTalkEmilyKey\":0", File.ReadAllText(s.PrefsPath));
 
             s.Run("click Level5", "wait 4");
             s.Run("click OK", "wait 3");
@@ -120,14 +101,14 @@ public class ChapterTests : IDisposable
             Assert.Contains("+ Message", lines);
             Assert.Contains("messageLabel: Oynadığın için teşekkürler.", lines);
             Assert.Contains("Level5: 2006", lines);
-            Assert.Contains("\"CurrentLevelKey\":5", File.ReadAllText(prefsPath));
+            Assert.Contains("\"CurrentLevelKey\":5", File.ReadAllText(s.PrefsPath));
         }
     }
 
     [Fact]
     public void SecretScreenNameIconGetsEmilysReplyAndItsAchievement()
     {
-        using (Session s = new Session(steamFriends: friendsPath))
+        using (Session s = new Session(steamFriends: Friends))
         {
             s.ToMenu();
             s.StartChapter(1);

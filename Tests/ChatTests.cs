@@ -9,7 +9,7 @@ using Xunit;
 public class ChatTests
 {
     // Chapter 1's sign-in window.
-    static Session AtSignIn(string steamFriends = null)
+    static Session AtSignIn(string[] steamFriends = null)
     {
         Session s = new Session(steamFriends: steamFriends);
         s.ToMenu();
@@ -18,7 +18,7 @@ public class ChatTests
     }
 
     // Signs in with Enter in the screen-name field: the settings window shows.
-    static Session InSettings(string screenName = "ada99", string steamFriends = null)
+    static Session InSettings(string screenName = "ada99", string[] steamFriends = null)
     {
         Session s = AtSignIn(steamFriends);
         s.Run("write NameField Ada", "write ScreenNameField " + screenName, "key Return");
@@ -102,25 +102,16 @@ public class ChatTests
     [Fact]
     public void ChapterThreeShowsTheReachedTabsAndHintsAfterIdling()
     {
-        string prefs = Path.GetTempFileName();
-        File.WriteAllText(prefs, "{\"Ints\":{\"CurrentLevelKey\":2},\"Strings\":{\"PlayerNameKey\":\"Ada\",\"PlayerScreennameKey\":\"ada99\"}}");
-        try
+        using (Session s = new Session(saved: "\"CurrentLevelKey\":2"))
         {
-            using (Session s = new Session(prefsPath: prefs))
-            {
-                s.ToMenu();
-                List<string> settings = s.StartChapter(3);
-                Assert.Contains("Tab2: 2003", settings);
-                Assert.Contains("Tab3: 2004", settings);
-                Assert.DoesNotContain(settings, l => l.StartsWith("Tab4") || l.StartsWith("Back"));
-                Assert.Contains("Icon#1/IconSprite: [buddyicon_dog]", s.Run("click Tab2"));
-                s.Run("click OK", "wait 5", "key Alpha1", "wait 4");
-                Assert.Contains("instructionsLabel: mesaj yazmak için tuşlara basın", s.Run("wait 2"));
-            }
-        }
-        finally
-        {
-            File.Delete(prefs);
+            s.ToMenu();
+            List<string> settings = s.StartChapter(3);
+            Assert.Contains("Tab2: 2003", settings);
+            Assert.Contains("Tab3: 2004", settings);
+            Assert.DoesNotContain(settings, l => l.StartsWith("Tab4") || l.StartsWith("Back"));
+            Assert.Contains("Icon#1/IconSprite: [buddyicon_dog]", s.Run("click Tab2"));
+            s.Run("click OK", "wait 5", "key Alpha1", "wait 4");
+            Assert.Contains("instructionsLabel: mesaj yazmak için tuşlara basın", s.Run("wait 2"));
         }
     }
 
@@ -172,21 +163,12 @@ public class ChatTests
     [Fact]
     public void AtMostTwoSteamFriendsJoinTheListInChapterOne()
     {
-        string friends = Path.GetTempFileName();
-        File.WriteAllLines(friends, new[] { "Cem,Offline,0", "Bob,Away,100", "Deniz,Online,3600", "AVeryLongSteamName,Online,9" });
-        try
+        using (Session s = InSettings("ada99", new[] { "Cem,Offline,0", "Bob,Away,100", "Deniz,Online,3600", "AVeryLongSteamName,Online,9" }))
         {
-            using (Session s = InSettings("ada99", friends))
-            {
-                List<string> list = s.Run("click OK");
-                Assert.Contains("Deniz: Deniz", list);
-                Assert.Contains(list, l => l.StartsWith("Bob: Bob (uzakta: "));
-                Assert.DoesNotContain(list, l => l.StartsWith("Cem") || l.StartsWith("AVeryLong"));
-            }
-        }
-        finally
-        {
-            File.Delete(friends);
+            List<string> list = s.Run("click OK");
+            Assert.Contains("Deniz: Deniz", list);
+            Assert.Contains(list, l => l.StartsWith("Bob: Bob (uzakta: "));
+            Assert.DoesNotContain(list, l => l.StartsWith("Cem") || l.StartsWith("AVeryLong"));
         }
     }
 

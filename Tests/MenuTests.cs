@@ -4,22 +4,8 @@ using System.IO;
 using Xunit;
 
 // The start, the menu and its alerts, driven as a person would: splash, chapters, replay, reset, shut down, donate.
-public class MenuTests : IDisposable
+public class MenuTests
 {
-    readonly string prefsPath = Path.Combine(Path.GetTempPath(), "menu-" + Guid.NewGuid() + ".json");
-
-    public void Dispose()
-    {
-        File.Delete(prefsPath);
-    }
-
-    // A saved game that has reached the chapter with this index.
-    string Reached(int level)
-    {
-        File.WriteAllText(prefsPath, "{\"Ints\":{\"CurrentLevelKey\":" + level + "},\"Strings\":{\"Chapter1Name\":\"Ada\"}}");
-        return prefsPath;
-    }
-
     [Fact]
     public void StartShowsSplashThenLogoThenMenuWithItsSounds()
     {
@@ -71,7 +57,7 @@ public class MenuTests : IDisposable
     [Fact]
     public void SavedChapterTwoShowsTwoChaptersAndOpensSettings()
     {
-        using (Session s = new Session(prefsPath: Reached(1)))
+        using (Session s = new Session(saved: "\"CurrentLevelKey\":1"))
         {
             s.ToMenu();
             Assert.Equal("buttons: Level1 Level2 Donate ShutDown Reset", s.Screen()[^1]);
@@ -85,18 +71,18 @@ public class MenuTests : IDisposable
     [Fact]
     public void ReplayAlertCancelKeepsMenuAndConfirmLoadsOldChapter()
     {
-        using (Session s = new Session(prefsPath: Reached(1)))
+        using (Session s = new Session(saved: "\"CurrentLevelKey\":1"))
         {
             s.ToMenu();
             List<string> alert = s.Run("click Level1", "click Level1");
             Assert.Contains("+ ReplayAlert", alert);
             Assert.Single(alert, "sound: xp_alert");
             Assert.Equal(new[] { "sound: mouse_click", "- ReplayAlert" }, s.Run("click ReplayCancel", "wait 4"));
-            Assert.Contains("\"CurrentLevelKey\":1", File.ReadAllText(prefsPath));
+            Assert.Contains("\"CurrentLevelKey\":1", File.ReadAllText(s.PrefsPath));
 
             List<string> replay = s.Run("click Level1", "click ReplayConfirm");
             Assert.Contains("+ ReplayAlert", replay);
-            Assert.Contains("\"CurrentLevelKey\":0", File.ReadAllText(prefsPath));
+            Assert.Contains("\"CurrentLevelKey\":0", File.ReadAllText(s.PrefsPath));
             Assert.Contains("+ SignIn", s.Run("wait 4"));
         }
     }
@@ -104,13 +90,13 @@ public class MenuTests : IDisposable
     [Fact]
     public void ResetWipesProgressAndStartsAgainFromSplash()
     {
-        using (Session s = new Session(prefsPath: Reached(2)))
+        using (Session s = new Session(saved: "\"CurrentLevelKey\":2"))
         {
             s.ToMenu();
             Assert.Contains("+ ResetAlert", s.Run("click Reset"));
             List<string> reset = s.Run("click ResetConfirm", "wait 1");
             Assert.Contains("+ Fade", reset);
-            Assert.Equal("{\"Ints\":{},\"Strings\":{}}", File.ReadAllText(prefsPath));
+            Assert.Equal("{\"Ints\":{},\"Strings\":{}}", File.ReadAllText(s.PrefsPath));
             List<string> again = s.ToMenu();
             Assert.Contains("sound: computer_start", again);
             Assert.Equal("buttons: Level1 Donate ShutDown Reset", s.Screen()[^1]);
@@ -134,24 +120,15 @@ public class MenuTests : IDisposable
     [Fact]
     public void DonateOpensStorePageInSteamOverlayElseInBrowser()
     {
-        string friends = Path.GetTempFileName();
-        File.WriteAllText(friends, "Ada,Online,3600\n");
-        try
+        using (Session s = new Session(steamFriends: new[] { "Ada,Online,3600" }))
         {
-            using (Session s = new Session(steamFriends: friends))
-            {
-                s.ToMenu();
-                Assert.Equal(new[] { "steam overlay: http://store.steampowered.com/itemstore/417860" }, s.Run("click Donate"));
-            }
-            using (Session s = new Session())
-            {
-                s.ToMenu();
-                Assert.Equal(new[] { "browser: http://store.steampowered.com/itemstore/417860" }, s.Run("click Donate"));
-            }
+            s.ToMenu();
+            Assert.Equal(new[] { "steam overlay: http://store.steampowered.com/itemstore/417860" }, s.Run("click Donate"));
         }
-        finally
+        using (Session s = new Session())
         {
-            File.Delete(friends);
+            s.ToMenu();
+            Assert.Equal(new[] { "browser: http://store.steampowered.com/itemstore/417860" }, s.Run("click Donate"));
         }
     }
 

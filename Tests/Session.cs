@@ -9,17 +9,21 @@ using Xunit;
 // Runs the game through the Player's own Game, as a person typing commands would, and keeps what it printed.
 public sealed class Session : IDisposable
 {
-    public readonly string PrefsPath;
+    public readonly string PrefsPath = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".json");
+    readonly string friendsPath = Path.Combine(Path.GetTempPath(), "friends-" + Guid.NewGuid() + ".txt");
     readonly List<string> lines = new List<string>();
-    readonly bool ownsPrefs;
     Game game;
     List<string> last = new List<string>();
 
-    public Session(bool beta = false, string steamFriends = null, string script = null, string prefsPath = null)
+    // steamFriends: Steam runs with these friends ("name,state,coplay seconds"); saved: the saved numbers of a game
+    // played so far, as JSON members ("\"CurrentLevelKey\":2"), with the player Ada, screen name ada99.
+    public Session(bool beta = false, string[] steamFriends = null, string script = null, string saved = null)
     {
-        ownsPrefs = prefsPath == null;
-        PrefsPath = prefsPath ?? Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".json");
-        game = new Game(lines.Add, PrefsPath, beta, steamFriends, script);
+        if (saved != null)
+            File.WriteAllText(PrefsPath, "{\"Ints\":{" + saved + "},\"Strings\":{\"PlayerNameKey\":\"Ada\",\"PlayerScreennameKey\":\"ada99\"}}");
+        if (steamFriends != null)
+            File.WriteAllLines(friendsPath, steamFriends);
+        game = new Game(lines.Add, PrefsPath, beta, steamFriends == null ? null : friendsPath, script);
         game.Start();
     }
 
@@ -91,7 +95,7 @@ public sealed class Session : IDisposable
     public void Dispose()
     {
         Assert.DoesNotContain(lines, line => line.StartsWith("exception"));
-        if (ownsPrefs && File.Exists(PrefsPath))
-            File.Delete(PrefsPath);
+        File.Delete(PrefsPath);
+        File.Delete(friendsPath);
     }
 }
